@@ -62,5 +62,17 @@ public static class GPGSIds
 
     public const string achievement_say_hello = "ACHIEVEMENT_SAY_HELLO_ID";
 
+    public const string achievement_victor = "ACHIEVEMENT_VICTOR_ID";
+
+    public const string achievement_born_to_kill = "ACHIEVEMENT_BORN_TO_KILL_ID";
+
+    public const string achievement_bloodstained = "ACHIEVEMENT_BLOODSTAINED_ID";
+
+    public const string achievement_nightfall = "ACHIEVEMENT_NIGHTFALL_ID";
+
+    public const string achievement_start_of_a_legend = "ACHIEVEMENT_START_OF_A_LEGEND_ID";
+
+    public const string achievement_eternal = "ACHIEVEMENT_ETERNAL_ID";
+
 }
 #endregion
