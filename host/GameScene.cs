@@ -2,9 +2,9 @@
 // the ability buttons, the match shop and the windows. WorkerInGame spawns the local hero.
 using UnityEngine;
 using UnityEngine.UI;
-using static Arena.Host.Parts;
+using static Arena.Parts;
 
-namespace Arena.Host
+namespace Arena
 {
     static class GameScene
     {

@@ -6,7 +6,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace Arena.Host
+namespace Arena
 {
     public static class Host
     {

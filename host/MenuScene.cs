@@ -2,9 +2,9 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using static Arena.Host.Parts;
+using static Arena.Parts;
 
-namespace Arena.Host
+namespace Arena
 {
     static class MenuScene
     {

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace Arena.Host
+namespace Arena
 {
     static class Parts
     {

@@ -2,9 +2,9 @@
 // text and the food sprites. Art is blank placeholders.
 using UnityEngine;
 using UnityEngine.UI;
-using static Arena.Host.Parts;
+using static Arena.Parts;
 
-namespace Arena.Host
+namespace Arena
 {
     static class Prefabs
     {

@@ -2,7 +2,7 @@
 using System;
 using UnityEngine;
 
-namespace Arena.Host
+namespace Arena
 {
     public static class Program
     {

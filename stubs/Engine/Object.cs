@@ -86,7 +86,7 @@ namespace UnityEngine
 
         internal void Attach(Component c)
         {
-            c.owner = this;
+            c.ownerObject = this;
             components.Add(c);
             if (c is MonoBehaviour mb && !isPrefab) Runtime.behaviours.Add(mb);
         }
@@ -173,15 +173,15 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        [NonSerialized] internal GameObject owner;
-        public GameObject gameObject => owner;
-        public Transform transform => owner.transform;
-        public override string name { get => owner.name; set => owner.name = value; }
-        public string tag { get => owner.tag; set => owner.tag = value; }
-        public T GetComponent<T>() => owner.GetComponent<T>();
-        public Component GetComponent(Type type) => owner.GetComponent(type);
-        public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
-        public void SendMessage(string methodName, object value = null) => owner.SendMessage(methodName, value);
+        [NonSerialized] internal GameObject ownerObject;
+        public GameObject gameObject => ownerObject;
+        public Transform transform => ownerObject.transform;
+        public override string name { get => ownerObject.name; set => ownerObject.name = value; }
+        public string tag { get => ownerObject.tag; set => ownerObject.tag = value; }
+        public T GetComponent<T>() => ownerObject.GetComponent<T>();
+        public Component GetComponent(Type type) => ownerObject.GetComponent(type);
+        public T GetComponentInChildren<T>() => ownerObject.GetComponentInChildren<T>();
+        public void SendMessage(string methodName, object value = null) => ownerObject.SendMessage(methodName, value);
     }
 
     public class Behaviour : Component
@@ -195,7 +195,7 @@ namespace UnityEngine
             {
                 if (enabledFlag == value) return;
                 enabledFlag = value;
-                if (owner != null) Runtime.Sync(owner);
+                if (ownerObject != null) Runtime.Sync(ownerObject);
             }
         }
     }
@@ -232,12 +232,12 @@ namespace UnityEngine
             set
             {
                 Vector3 world = position;
-                bool wasActive = owner.activeInHierarchy;
+                bool wasActive = ownerObject.activeInHierarchy;
                 if (parentTransform != null) parentTransform.children.Remove(this);
                 parentTransform = value;
                 if (value != null) value.children.Add(this);
                 position = world;
-                if (wasActive != owner.activeInHierarchy) Runtime.Sync(owner);
+                if (wasActive != ownerObject.activeInHierarchy) Runtime.Sync(ownerObject);
             }
         }
 

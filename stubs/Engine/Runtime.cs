@@ -289,7 +289,7 @@ namespace UnityEngine
                     go.destroyed = true;
                     foreach (Component c in go.components) c.destroyed = true;
                     objects.Remove(go);
-                    behaviours.RemoveAll(b => b.owner == go);
+                    behaviours.RemoveAll(b => b.ownerObject == go);
                 }
                 root.transform.parentTransform?.children.Remove(root.transform);
             }
@@ -379,7 +379,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || (!engineType && !f.IsPublic && t.Assembly != typeof(Runtime).Assembly)) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute), false) || (!engineType && !f.IsPublic && t.Assembly != typeof(Runtime).Assembly)) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             }
