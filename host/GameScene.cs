@@ -36,6 +36,8 @@ namespace Arena
             Label("KD", Find("Top3"), "0/0").With<KDNumber>();
             Label("Score1", null, "0").With<Score>().whichScore = 1;
             Label("Score2", null, "0").With<Score>().whichScore = 2;
+            Find("Score1").transform.position = new Vector3(-2, 8, 0);
+            Find("Score2").transform.position = new Vector3(2, 8, 0);
             Picture("ManaBar").With<ManaBar>();
             GameObject gold = Label("Gold");
             gold.With<GoldUpdate>().goldAni = gold.With<Animation>();

@@ -45,9 +45,11 @@ namespace Arena
             GameObject hero = Picture("Hero" + h);
             hero.tag = "Player";
             hero.layer = 8;
-            hero.With<CircleCollider2D>().radius = 0.5f;
+            CircleCollider2D body = Trigger(hero, 0.5f);
             hero.With<PhotonView>();
             PlayerScript ps = hero.With<PlayerScript>();
+            ps.TriggerCollider = body;
+            hero.With<TriggerScript>().PS = ps;
             hero.With<InitializePlayer>();
             ps.whichHero = h;
             ps.attackCooldown = 1f;
@@ -75,9 +77,6 @@ namespace Arena
             ps.Cosmetic1 = new[] { Hidden("Cosmetic1_0", hero), Hidden("Cosmetic1_1", hero) };
             ps.Cosmetic2 = new[] { Hidden("Cosmetic2_0", hero), Hidden("Cosmetic2_1", hero) };
             ps.Cosmetic3 = new[] { Hidden("Cosmetic3_0", hero), Hidden("Cosmetic3_1", hero) };
-            GameObject trigger = Make("Trigger", hero);
-            ps.TriggerCollider = Trigger(trigger, 0.5f);
-            trigger.With<TriggerScript>().PS = ps;
             Picture("Haste", hero).With<HasteSpin>().whichHaste = 2;
 
             ps.AbilityNew1 = Ability(hero, 2 * h - 1);
