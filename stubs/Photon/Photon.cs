@@ -203,7 +203,6 @@ public static class PhotonNetwork
     public static double time => Time.time;
     public static int countOfPlayers => connected ? 1 + otherPlayers.Count : 0;
     public static int countOfRooms => inRoom ? 1 : 0;
-    public static bool inRoomNow => inRoom;
 
     public static PhotonPlayer[] playerList => inRoom ? new[] { player }.Concat(otherPlayers).ToArray() : new[] { player };
 

@@ -29,8 +29,6 @@ namespace GooglePlayGames
 
         public ILocalUser localUser => user;
 
-        public int StepsOf(string achievementID) => steps.TryGetValue(achievementID, out int n) ? n : 0;
-
         public void IncrementAchievement(string achievementID, int stepsToIncrement, Action<bool> callback)
         {
             if (!user.authenticated)
@@ -39,7 +37,7 @@ namespace GooglePlayGames
                 callback?.Invoke(false);
                 return;
             }
-            steps[achievementID] = StepsOf(achievementID) + stepsToIncrement;
+            steps[achievementID] = (steps.TryGetValue(achievementID, out int n) ? n : 0) + stepsToIncrement;
             Runtime.Print("[play games] achievement " + achievementID + " at " + steps[achievementID] + " steps");
             callback?.Invoke(true);
         }
