@@ -24,20 +24,24 @@ namespace Arena
             Picture("EnemyBaseSprite", null, 0.46f, -45.44f);
 
             GameObject respawn = Make("RespawnObject");
-            respawn.With<OpenObjects>().choices = new[] { Button("OkRespawnButton", respawn) };
-            Find("OkRespawnButton").With<RespawnOkButton>();
+            GameObject ok = Button("OkRespawnButton", respawn);
+            ok.With<RespawnOkButton>();
+            respawn.With<OpenObjects>().choices = new[] { ok };
 
             AbilityButtons();
             Picture("uiwalk", null, -1000, -1000).With<UIIcon>().whichIcon = 1;
             Picture("uiwalk2", null, -1000, -1000).With<UIIcon>().whichIcon = 2;
             GameObject chat = Label("ChatText1");
             chat.With<ChatSystem>().input = chat.With<InputField>();
-            Label("Top3").With<ScoreScreen>();
-            Label("KD", Find("Top3"), "0/0").With<KDNumber>();
-            Label("Score1", null, "0").With<Score>().whichScore = 1;
-            Label("Score2", null, "0").With<Score>().whichScore = 2;
-            Find("Score1").transform.position = new Vector3(-2, 8, 0);
-            Find("Score2").transform.position = new Vector3(2, 8, 0);
+            GameObject top = Label("Top3");
+            top.With<ScoreScreen>();
+            Label("KD", top, "0/0").With<KDNumber>();
+            for (int i = 1; i <= 2; i++)
+            {
+                GameObject score = Label("Score" + i, null, "0");
+                score.With<Score>().whichScore = i;
+                score.transform.position = new Vector3(4 * i - 6, 8, 0);
+            }
             Picture("ManaBar").With<ManaBar>();
             GameObject gold = Label("Gold");
             gold.With<GoldUpdate>().goldAni = gold.With<Animation>();
@@ -51,7 +55,6 @@ namespace Arena
             worker.Xmarks = Hidden("Xmarks");
         }
 
-        static GameObject Find(string name) => System.Linq.Enumerable.First(Runtime.SceneObjects, go => go.name == name);
 
         static void AbilityButtons()
         {

@@ -1,5 +1,4 @@
 // MenuScene as the scene file would hold it: profile, heroes, shop, cosmetics, options, region, play.
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using static Arena.Parts;
@@ -35,8 +34,9 @@ namespace Arena
             Label("ErrorMessage").With<ErrorMessage>();
             Label("TesterLog").With<ErrorMessage>().bugging = true;
 
-            for (int i = 1; i <= 3; i++) Label(new[] { "", "GodLevel", "GodExp", "GodGold" }[i]).With<GodScript>().whichText = i;
-            Find("GodGold").With<GoldScript>();
+            string[] godLabels = { "GodLevel", "GodExp", "GodGold" };
+            for (int i = 1; i <= 3; i++) Label(godLabels[i - 1]).With<GodScript>().whichText = i;
+            Host.Find("GodGold").With<GoldScript>();
             Picture("ExpBar").With<ExpBar>();
             Picture("ExpBar2").With<ExpBar2>();
             Picture("HeroSelectBar").With<HeroSelectBar>();
@@ -52,8 +52,6 @@ namespace Arena
             Button("Leaderboard").With<OpenAchievements>().whichButton = 2;
             for (int i = 1; i <= 3; i++) Button("Secret" + i).With<SpecialItem>().whichItem = i;
         }
-
-        static GameObject Find(string name) => Runtime.SceneObjects.FirstOrDefault(go => go.name == name);
 
         static void Portrait()
         {

@@ -22,12 +22,14 @@ namespace Arena.Tests
             Environment.SetEnvironmentVariable("ARENA_PREFS", prefs);
             Runtime.Out = output;
             UnityEngine.Random.InitState(seed);
+            Runtime.Errors.Clear();
             Restart();
         }
 
         /// <summary>A new run of the program: the game's statics as a new process has them, the same saves.</summary>
         public void Restart()
         {
+            Assert.Empty(Runtime.Errors);
             foreach (Type type in typeof(GameMaster).Assembly.GetTypes())
             {
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
