@@ -33,8 +33,6 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
             Runtime.Clone(original, position, rotation);
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Runtime.Clone(original, null, null);
-
         /// <summary>Removed at the end of the frame, after OnDisable and OnDestroy.</summary>
         public static void Destroy(Object obj)
         {
@@ -55,8 +53,6 @@ namespace UnityEngine
         [NonSerialized] Transform ownTransform;
         public string tag = "Untagged";
         public int layer;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -177,11 +173,9 @@ namespace UnityEngine
         public GameObject gameObject => ownerObject;
         public Transform transform => ownerObject.transform;
         public override string name { get => ownerObject.name; set => ownerObject.name = value; }
-        public string tag { get => ownerObject.tag; set => ownerObject.tag = value; }
         public T GetComponent<T>() => ownerObject.GetComponent<T>();
         public Component GetComponent(Type type) => ownerObject.GetComponent(type);
         public T GetComponentInChildren<T>() => ownerObject.GetComponentInChildren<T>();
-        public void SendMessage(string methodName, object value = null) => ownerObject.SendMessage(methodName, value);
     }
 
     public class Behaviour : Component

@@ -132,7 +132,7 @@ namespace UnityEngine
         }
 
         /// <summary>The engine's message to every active script that has the method.</summary>
-        public static void Broadcast(string method, object value)
+        internal static void Broadcast(string method, object value)
         {
             foreach (MonoBehaviour mb in behaviours.ToArray())
             {
@@ -194,7 +194,7 @@ namespace UnityEngine
             Invoke(mb, m, m.GetParameters().Length == 1 ? new[] { value } : null);
         }
 
-        public static object Invoke(object target, MethodInfo m, object[] args)
+        internal static object Invoke(object target, MethodInfo m, object[] args)
         {
             try
             {
