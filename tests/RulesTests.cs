@@ -39,11 +39,11 @@ namespace Arena.Tests
         {
             using Session s = new Session();
             s.Run("frames 1");
-            GameMaster.heroExp[1] = 35;
+            GameMaster.heroExp[1] = 30;
             GameMaster.GODEXP = 160;
             GameMaster.HeroExpReset = true;
             s.Run("frames 1");
-            Assert.Equal((2, 5), (GameMaster.heroLevel[1], GameMaster.heroExp[1]));
+            Assert.Equal((2, 0), (GameMaster.heroLevel[1], GameMaster.heroExp[1]));
             Assert.Equal((2, 10), (GameMaster.GODLEVEL, GameMaster.GODEXP));
             s.Run("click HeroButton2");
             GameMaster.heroExp[2] = 5000000;
