@@ -15,9 +15,9 @@ namespace Arena
             return go;
         }
 
-        public static GameObject Hidden(string name, GameObject parent = null, float x = 0, float y = 0)
+        public static GameObject Hidden(string name, GameObject parent = null)
         {
-            GameObject go = Make(name, parent, x, y);
+            GameObject go = Make(name, parent);
             go.SetActive(false);
             return go;
         }

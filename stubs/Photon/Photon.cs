@@ -105,32 +105,34 @@ public class PhotonView : Behaviour
     public void Receive(string methodName, object[] parameters, PhotonPlayer sender)
     {
         parameters = parameters ?? new object[0];
-        foreach ((UnityEngine.MonoBehaviour target, MethodInfo m) in Methods(gameObject, methodName))
-        {
-            ParameterInfo[] declared = Declared(m);
-            if (declared.Length != parameters.Length) continue;
-            if (!declared.Select((p, i) => parameters[i] == null ? !p.ParameterType.IsValueType : p.ParameterType.IsInstanceOfType(parameters[i])).All(ok => ok)) continue;
-            Call(target, m, parameters, sender);
-            return;
-        }
-        Runtime.Print("[net] no RPC " + methodName + " on " + name + " takes (" + Describe(parameters) + ")");
+        Run(methodName, parameters.Length, sender, Describe(parameters), declared =>
+            declared.Select((p, i) => parameters[i] == null ? !p.ParameterType.IsValueType : p.ParameterType.IsInstanceOfType(parameters[i])).All(ok => ok) ? parameters : null);
     }
 
     /// <summary>The host's form: arguments as text, Vector2 as "x,y".</summary>
-    public bool ReceiveText(string methodName, string[] words, PhotonPlayer sender)
+    public bool ReceiveText(string methodName, string[] words, PhotonPlayer sender) =>
+        Run(methodName, words.Length, sender, string.Join(", ", words), declared =>
+        {
+            object[] values = new object[words.Length];
+            for (int i = 0; i < words.Length; i++)
+            {
+                if (!TryParse(words[i], declared[i].ParameterType, out values[i])) return null;
+            }
+            return values;
+        });
+
+    /// <summary>fit gives the arguments for an overload's declared parameters, or null when they don't fit.</summary>
+    bool Run(string methodName, int count, PhotonPlayer sender, string described, Func<ParameterInfo[], object[]> fit)
     {
         foreach ((UnityEngine.MonoBehaviour target, MethodInfo m) in Methods(gameObject, methodName))
         {
             ParameterInfo[] declared = Declared(m);
-            if (declared.Length != words.Length) continue;
-            object[] values = new object[words.Length];
-            bool ok = true;
-            for (int i = 0; i < words.Length && ok; i++) ok = TryParse(words[i], declared[i].ParameterType, out values[i]);
-            if (!ok) continue;
+            object[] values = declared.Length == count ? fit(declared) : null;
+            if (values == null) continue;
             Call(target, m, values, sender);
             return true;
         }
-        Runtime.Print("[net] no RPC " + methodName + " on " + name + " takes (" + string.Join(", ", words) + ")");
+        Runtime.Print("[net] no RPC " + methodName + " on " + name + " takes (" + described + ")");
         return false;
     }
 
