@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -87,16 +88,17 @@ namespace Arena
             switch (w[0])
             {
                 case "click":
-                    if (!Clickable(target)) return;
-                    target.SendMessage("OnMouseDown");
-                    target.SendMessage("OnMouseUp");
+                    GameObject hit = Clicked(target);
+                    if (hit == null) return;
+                    hit.SendMessage("OnMouseDown");
+                    hit.SendMessage("OnMouseUp");
                     Frames(1);
                     break;
                 case "press":
-                    if (Clickable(target)) target.SendMessage("OnMouseDown");
+                    Clicked(target)?.SendMessage("OnMouseDown");
                     break;
                 case "release":
-                    if (Clickable(target)) target.SendMessage("OnMouseUp");
+                    Clicked(target)?.SendMessage("OnMouseUp");
                     break;
                 case "type":
                     string text = w.Length > 2 ? line.Substring(line.IndexOf(w[1], line.IndexOf(' ')) + w[1].Length + 1) : "";
@@ -117,7 +119,7 @@ namespace Arena
                 case "rpc":
                     PhotonView view = target.GetComponent<PhotonView>();
                     if (view == null) Runtime.Print("? " + w[1] + " has no PhotonView");
-                    else view.ReceiveText(w[2], w.Skip(3).ToArray(), view.owner ?? PhotonNetwork.player);
+                    else view.ReceiveText(w[2], Arguments(line).Skip(3).ToArray(), view.owner ?? PhotonNetwork.player);
                     break;
                 default:
                     Runtime.Print("? unknown command " + w[0]);
@@ -125,12 +127,19 @@ namespace Arena
             }
         }
 
-        static bool Clickable(GameObject target)
+        /// <summary>What a click on target reaches, as the engine picks it; null when nothing.</summary>
+        static GameObject Clicked(GameObject target)
         {
-            if (target.activeInHierarchy) return true;
-            Runtime.Print("? " + target.name + " is not shown");
-            return false;
+            GameObject hit = Runtime.PointedAt(target);
+            if (!target.activeInHierarchy) Runtime.Print("? " + target.name + " is not shown");
+            else if (hit == null) Runtime.Print("? " + target.name + " takes no click");
+            else if (hit != target) Runtime.Print("? " + target.name + " is behind " + hit.name);
+            return hit;
         }
+
+        /// <summary>The words of a line; a word in double quotes may hold spaces.</summary>
+        static string[] Arguments(string line) =>
+            Regex.Matches(line, "\"([^\"]*)\"|\\S+").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
 
         static object Argument(string word)
         {
@@ -158,7 +167,7 @@ namespace Arena
             string state = go.name + ": active " + (go.activeInHierarchy ? "yes" : "no")
                 + ", position " + t.position + ", rotation " + z.ToString("0.#", Inv) + ", scale " + t.localScale;
             Text label = go.GetComponent<Text>();
-            if (label != null) state += ", text \"" + label.text.Replace("\n", " | ") + "\"";
+            if (label != null) state += ", text \"" + (label.text ?? "").Replace("\n", " | ") + "\"";
             InputField field = go.GetComponent<InputField>();
             if (field != null) state += ", field \"" + field.text + "\"";
             SpriteRenderer sprite = go.GetComponent<SpriteRenderer>();

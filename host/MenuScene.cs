@@ -81,10 +81,18 @@ namespace Arena
         static void Shop()
         {
             GameObject shop = Hidden("Shop");
+            // The confirmation stands in front of the shop's entries, its buttons in front of it.
             GameObject sure = Hidden("BuySure", shop);
+            sure.transform.position = new Vector3(0, 0, -1);
+            sure.With<BoxCollider2D>().size = new Vector2(20, 16);
             BuySureButton buy = Button("BuyYes", sure).With<BuySureButton>();
+            buy.transform.position = new Vector3(-1, -1, -2);
             buy.buyText = Label("BuyCost", sure).GetComponent<Text>();
             buy.closeThis = sure;
+            GameObject no = Button("BuyNo", sure);
+            no.transform.position = new Vector3(1, -1, -2);
+            no.With<CloseWindow>().closeThis = sure;
+            no.With<EnableWhichBackButton>();
             buy.shopItems1 = new GameObject[200];
             buy.shopItems2 = new GameObject[200];
             buy.shopItems3 = new GameObject[200];
@@ -95,7 +103,7 @@ namespace Arena
                     foreach (int slot in Slots)
                     {
                         int item = h * 10 - 10 + slot;
-                        GameObject entry = Button("Shop" + list + "_" + item, shop);
+                        GameObject entry = Button("Shop" + list + "_" + item, shop, 2 * h - 10, 13 - 4 * list - 2 * slot);
                         MenuShopButton button = entry.With<MenuShopButton>();
                         button.whichButton = item;
                         button.goldCost = Cost(list, slot);
@@ -103,11 +111,18 @@ namespace Arena
                         button.BSB = buy;
                         button.whichCosmo = list;
                         (list == 1 ? buy.shopItems1 : list == 2 ? buy.shopItems2 : buy.shopItems3)[item] = entry;
-                        if (slot == 2) Picture("Lock" + list + "_" + item, entry).With<DestroyifLevel>().whichDelete = list + 1;
+                        if (slot == 2)
+                        {
+                            // A lock covers its entry and takes its clicks until the level removes it.
+                            GameObject locked = Picture("Lock" + list + "_" + item, entry);
+                            locked.transform.position = entry.transform.position + Vector3.back;
+                            locked.With<BoxCollider2D>();
+                            locked.With<DestroyifLevel>().whichDelete = list + 1;
+                        }
                     }
                 }
             }
-            GameObject close = Button("CloseShop", shop);
+            GameObject close = Button("CloseShop", shop, 9, 7);
             close.With<CloseWindow>().closeThis = shop;
             close.With<EnableWhichBackButton>();
             Button("OpenShop").With<OpenCloseObject>().OpenCloseThis = shop;
@@ -173,17 +188,18 @@ namespace Arena
         static void Options()
         {
             GameObject options = Hidden("Options");
+            // Above and below the volume handle's row (y 0).
             string[] names = { "QualityCheck", "TesterCheck" };
             for (int i = 0; i < 2; i++)
             {
-                QualityChange check = Button(names[i], options).With<QualityChange>();
+                QualityChange check = Button(names[i], options, 6 * i - 3, 3).With<QualityChange>();
                 check.whichCheckmark = i;
                 check.checkMark = Picture(names[i].Replace("Check", "Mark"), options);
             }
             Button("VolumeHandle", options).With<SoundVolume>();
-            Button("ResetData", options).With<ResetData>();
-            Button("Exit", options).With<ExitButton>();
-            GameObject close = Button("CloseOptions", options);
+            Button("ResetData", options, -3, -3).With<ResetData>();
+            Button("Exit", options, 3, -3).With<ExitButton>();
+            GameObject close = Button("CloseOptions", options, 6, 5);
             close.With<CloseWindow>().closeThis = options;
             close.With<EnableWhichBackButton>();
             OpenOtherWindow open = Button("OpenOptions").With<OpenOtherWindow>();

@@ -50,11 +50,9 @@ public class AbilityEnable : MonoBehaviour {
 		transform.position = place;
 		transform.rotation = rot;
 		gameObject.SetActive (true);
-		SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer> ();
-		if (spriteRenderer != null) {
-			spriteRenderer.enabled = true;
-		}
-		GetComponent<Collider2D> ().enabled = true;
+		// A landing ability (5) shows and hits only where it lands, after the delay.
+		lands = whichAbility == 5;
+		Show (!lands);
 		idle = false;
 		timestarted = false;
 		shown = true;
@@ -63,7 +61,6 @@ public class AbilityEnable : MonoBehaviour {
 		travelled = 0f;
 		landed = false;
 		returning = false;
-		lands = whichAbility == 5;
 		travels = whichAbility == 1 || whichAbility == 3 || whichAbility == 4 || whichAbility == 13 || whichAbility == 17 || whichAbility == 18;
 		handedOn = false;
 
@@ -121,6 +118,7 @@ public class AbilityEnable : MonoBehaviour {
 			if (!landed) {
 				landed = true;
 				transform.position = target;
+				Show (true);
 			}
 		} else if (!handedOn) {
 			transform.position = followCaster ? caster.position : place;
@@ -134,10 +132,14 @@ public class AbilityEnable : MonoBehaviour {
 		shown = false;
 		idle = true;
 		timestarted = false;
+		Show (false);
+	}
+
+	void Show (bool on) {
 		SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer> ();
 		if (spriteRenderer != null) {
-			spriteRenderer.enabled = false;
+			spriteRenderer.enabled = on;
 		}
-		GetComponent<Collider2D> ().enabled = false;
+		GetComponent<Collider2D> ().enabled = on;
 	}
 }

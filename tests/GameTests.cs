@@ -78,7 +78,8 @@ namespace Arena.Tests
             Assert.Equal(0, PlayerScript.abilitySelected);
             s.Run("click Ability1Item", "tap 3 20", "frames 1");
             Assert.InRange(PlayerScript.Mana, 40f, 42f);
-            Assert.False(s.Get<BoxCollider2D>("Ability1Item").enabled);
+            Assert.Contains("Ability1Item takes no click", s.Run("click Ability1Item"));
+            Assert.False(s.Find("Glow1").activeSelf);
             Assert.True(s.Find("ShadingBack1").activeSelf);
             s.Run("frames 100");
             Assert.True(s.Get<BoxCollider2D>("Ability1Item").enabled);
@@ -102,7 +103,22 @@ namespace Arena.Tests
             GameObject cast = button == 1 ? ps.AbilityNew1 : ps.AbilityNew2;
             Assert.False(cast.GetComponent<AbilityEnable>().idle);
             Assert.Equal(ps.teamID, cast.GetComponent<AbilityEnable>().whichHero);
-            Assert.True(cast.GetComponent<Collider2D>().enabled);
+            // The sunstrike (5) shows and hits only once it lands.
+            Assert.Equal(cast.GetComponent<AbilityEnable>().whichAbility != 5, cast.GetComponent<Collider2D>().enabled);
+        }
+
+        [Fact]
+        public void G4_TheSunstrikeHitsOnlyWhereItLandsAfterTheDelay()
+        {
+            using Session s = new Session();
+            PlayerScript hero = s.Play();
+            s.Run("frames 50", "join Bob 3 1003 3.11 44", "frames 1", "rpc Bob Ability1On 3.11,44 20,20", "frames 12");
+            GameObject strike = s.Get<PlayerScript>("Bob").AbilityNew1;
+            Assert.Equal(100, hero.health);
+            Assert.Equal(new Vector3(20, 20, 0), strike.transform.position);
+            Assert.True(strike.GetComponent<SpriteRenderer>().enabled);
+            s.Run("rpc Bob Ability1On 3.11,44 3.11,45", "frames 12");
+            Assert.InRange(hero.health, 40, 41);
         }
 
         [Fact]
@@ -152,6 +168,7 @@ namespace Arena.Tests
             Assert.False(PlayerScript.SILENCED);
             s.Run("rpc Eve Ability1On 3,35 0,15", "frames 16");
             Assert.Equal("1", s.Get<UnityEngine.UI.Text>("PoisonTag").text);
+            Assert.Contains("PoisonTag: active yes", s.Run("frames 81", "show PoisonTag"));
             hero.health = 50;
             s.Run("rpc Fay SetPosition 3.11,45", "rpc Fay Ability2On", "frames 30");
             Assert.True(hero.health > 54);
@@ -268,8 +285,8 @@ namespace Arena.Tests
             s.Play();
             string said = s.Run("join Bob 2 1003 3 30", "type ChatText1 hello there", "key return");
             Assert.Contains("Message(Alice: hello there) sent to Others", said);
-            s.Run("rpc Bob Message Bob:hi");
-            Assert.Equal("Alice: hello there\nBob:hi", s.Text("ChatText1"));
+            s.Run("rpc Bob Message \"Bob: hi there\"");
+            Assert.Equal("Alice: hello there\nBob: hi there", s.Text("ChatText1"));
         }
 
         [Fact]

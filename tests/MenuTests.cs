@@ -97,18 +97,25 @@ namespace Arena.Tests
         {
             using Session s = new Session();
             PlayerPrefs.SetInt("GodGold", 25);
+            s.Restart();
+            Assert.Contains("Shop1_12 is behind Lock1_12", s.Run("frames 1", "click OpenShop", "click Shop1_12"));
+            Assert.Contains("Shop3_11 is behind BuySure", s.Run("click Shop1_11", "click Shop3_11"));
+            Assert.Equal("10", s.Text("BuyCost"));
+            s.Run("click BuyNo");
+            Assert.False(s.Find("BuySure").activeSelf);
+            s.Run("click Shop1_11", "key escape");
+            Assert.False(s.Find("BuySure").activeSelf);
+            Assert.Equal(25, GameMaster.GODGOLD);
             PlayerPrefs.SetInt("GodLevel", 2);
             s.Restart();
             s.Run("frames 1", "click OpenShop", "click Shop1_12");
-            Assert.True(s.Find("BuySure").activeSelf);
             Assert.Equal("20", s.Text("BuyCost"));
             s.Run("click BuyYes");
             Assert.Equal("5", s.Text("GodGold"));
             Assert.False(s.Find("BuySure").activeSelf);
             Assert.Null(GameObject.Find("Shop1_12"));
-            Assert.Null(GameObject.Find("Lock1_2"));
-            Assert.NotNull(GameObject.Find("Lock2_2"));
-            Assert.Contains("[sound] sound14", s.Run("click Shop1_1"));
+            Assert.NotNull(GameObject.Find("Lock2_12"));
+            Assert.Contains("[sound] sound14", s.Run("click Shop1_11"));
             Assert.False(s.Find("BuySure").activeSelf);
             s.Restart();
             s.Run("frames 1", "click OpenShop");
@@ -123,14 +130,14 @@ namespace Arena.Tests
             using Session s = new Session();
             PlayerPrefs.SetInt("GodGold", 100);
             s.Restart();
-            s.Run("frames 1", "click OpenShop", "click Shop2_2", "click BuyYes", "click OpenCosmetics");
-            Assert.False(s.Find("Cosmo2_1").activeSelf);
-            Assert.True(s.Find("Cosmo2_2").activeSelf);
-            s.Run("click Cosmo2_2");
-            Assert.True(GameMaster.itemsEquipped2[2]);
-            Assert.True(s.Find("Costume2_2").activeSelf);
+            s.Run("frames 1", "click OpenShop", "click Shop2_1", "click BuyYes", "click OpenCosmetics");
+            Assert.True(s.Find("Cosmo2_1").activeSelf);
+            Assert.False(s.Find("Cosmo2_2").activeSelf);
+            s.Run("click Cosmo2_1");
+            Assert.True(GameMaster.itemsEquipped2[1]);
+            Assert.True(s.Find("Costume2_1").activeSelf);
             Assert.False(s.Find("Cosmetics").activeSelf);
-            Assert.Equal('1', PlayerPrefs.GetString("itemsEquipped2")[2]);
+            Assert.Equal('1', PlayerPrefs.GetString("itemsEquipped2")[1]);
         }
 
         [Fact]

@@ -52,6 +52,14 @@ namespace UnityEngine
     {
         public bool isTrigger;
 
+        internal bool Contains(Vector2 point)
+        {
+            Vector2 d = point - (Vector2)transform.position;
+            if (this is CircleCollider2D circle) return d.magnitude < circle.WorldRadius;
+            Vector2 h = ((BoxCollider2D)this).HalfSize;
+            return Math.Abs(d.x) < h.x && Math.Abs(d.y) < h.y;
+        }
+
         internal static bool Overlap(Collider2D a, Collider2D b)
         {
             if (a is CircleCollider2D ca && b is CircleCollider2D cb)

@@ -310,6 +310,20 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>What a pointer on target reaches: the shown object whose enabled collider holds that point
+        /// nearest the camera (lowest z; target on a tie), or null when target's own colliders are off.</summary>
+        public static GameObject PointedAt(GameObject target)
+        {
+            bool Takes(GameObject go) => go.activeInHierarchy && go.components.OfType<Collider2D>().Any(c => c.enabled && !c.destroyed && c.Contains(target.transform.position));
+            if (!Takes(target)) return null;
+            GameObject front = target;
+            foreach (GameObject go in objects)
+            {
+                if (go.transform.position.z < front.transform.position.z && Takes(go)) front = go;
+            }
+            return front;
+        }
+
         public static void SetMouse(float x, float y) => Input.mousePosition = new Vector3(x, y, 0);
         public static void PressFire() => Input.fire1 = true;
         public static void PressKey(string key) => Input.keys.Add(key.ToLowerInvariant());
