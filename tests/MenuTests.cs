@@ -85,11 +85,12 @@ namespace Arena.Tests
             Assert.True(s.Find("Regions").activeSelf);
             string said = s.Run("click Region4");
             Assert.Contains("connected to region jp", said);
-            Assert.Equal("jp", PlayerPrefs.GetString("PUNCloudBestRegion"));
+            Assert.Equal(CloudRegionCode.jp, PhotonHandler.BestRegionCodeInPreferences);
             Assert.False(s.Find("Regions").activeSelf);
             Assert.Equal("Japan", s.Text("RegionText"));
             s.Restart();
             Assert.Contains("connected to region jp", s.Run("frames 1"));
+            Assert.Equal("Japan", s.Text("RegionText"));
         }
 
         [Fact]

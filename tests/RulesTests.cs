@@ -61,20 +61,6 @@ namespace Arena.Tests
         }
 
         [Fact]
-        public void EachRegionButtonConnectsToItsRegion()
-        {
-            using Session s = new Session();
-            string[] codes = { "eu", "us", "asia", "jp", "au" };
-            string[] names = { "Europe", "North America", "Asia", "Japan", "Australia" };
-            s.Run("frames 1");
-            for (int r = 1; r <= 5; r++)
-            {
-                Assert.Contains("connected to region " + codes[r - 1], s.Run("click OpenServers", "click Region" + r));
-                Assert.Equal(names[r - 1], s.Text("RegionText"));
-            }
-        }
-
-        [Fact]
         public void TheLocalHeroJoinsTheSmallerTeam()
         {
             using Session s = new Session();

@@ -13,17 +13,11 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class AdSize
-    {
-        public int Width, Height;
-    }
+    public class AdSize { }
 
-    public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
+    public enum AdPosition { }
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message;
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
     public class CustomNativeEventArgs : EventArgs { }
 

@@ -25,8 +25,7 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
-        public string clip = "default";
-        public bool Play() => Play(clip);
+        public bool Play() => Play("default");
 
         public bool Play(string animation)
         {
@@ -35,11 +34,11 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Nothing is drawn here.</summary>
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class AudioSource : Behaviour

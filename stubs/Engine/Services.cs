@@ -25,8 +25,6 @@ namespace UnityEngine
         internal static void Reset() => deltaTime = time = timeSinceLevelLoad = 0f;
     }
 
-    public enum KeyCode { None, Escape, Return }
-
     /// <summary>The host sets the pointer, Fire1 and keys for one frame.</summary>
     public static class Input
     {
@@ -35,7 +33,6 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetButtonDown(string button) => button == "Fire1" && fire1;
         public static bool GetKeyDown(string key) => keys.Contains(key.ToLowerInvariant());
-        public static bool GetKeyDown(KeyCode key) => GetKeyDown(key.ToString());
 
         internal static void EndFrame()
         {
@@ -94,7 +91,7 @@ namespace UnityEngine
             Save();
         }
 
-        public static void Save() =>
+        static void Save() =>
             File.WriteAllLines(FilePath, Values.Select(p => p.Key + "\t" + p.Value.Replace("\\", "\\\\").Replace("\n", "\\n")));
 
         public static int GetInt(string key, int defaultValue = 0) =>
@@ -107,7 +104,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => Set(key, value.ToString(CultureInfo.InvariantCulture));
         public static void SetFloat(string key, float value) => Set(key, value.ToString("R", CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, value ?? "");
-        public static bool HasKey(string key) => Values.ContainsKey(key);
 
         public static void DeleteAll()
         {

@@ -19,13 +19,13 @@ namespace Photon
 [AttributeUsage(AttributeTargets.Method)]
 public class PunRPC : Attribute { }
 
-public enum PhotonTargets { All, Others, MasterClient, AllBuffered, OthersBuffered, AllViaServer, AllBufferedViaServer }
+public enum PhotonTargets { All, Others, AllBuffered, AllViaServer }
 
-public enum CloudRegionCode { eu, us, asia, jp, au, none }
+public enum CloudRegionCode { eu, us, asia, jp, au }
 
 public class PunTeams
 {
-    public enum Team : byte { none, red, blue }
+    public enum Team { red, blue }
 }
 
 public class PhotonStream { }
@@ -34,7 +34,8 @@ public class PhotonPlayer
 {
     public readonly int ID;
     public string name;
-    PunTeams.Team team;
+    /// <summary>Null until the player joins a team.</summary>
+    PunTeams.Team? team;
 
     public PhotonPlayer(int id, string name)
     {
@@ -42,8 +43,7 @@ public class PhotonPlayer
         this.name = name;
     }
 
-    public bool isLocal => this == PhotonNetwork.player;
-    public PunTeams.Team GetTeam() => team;
+    public PunTeams.Team? GetTeam() => team;
 
     public void SetTeam(PunTeams.Team value)
     {
@@ -66,23 +66,20 @@ public class PhotonView : Behaviour
     /// <summary>Null for a view of the scene, which the master client owns.</summary>
     public PhotonPlayer owner;
 
-    public bool isMine => owner == null ? PhotonNetwork.isMasterClient : owner.isLocal;
+    public bool isMine => owner == null ? PhotonNetwork.isMasterClient : owner == PhotonNetwork.player;
 
     public void RPC(string methodName, PhotonTargets target, params object[] parameters)
     {
-        bool here = target != PhotonTargets.Others && target != PhotonTargets.OthersBuffered
-            && (target != PhotonTargets.MasterClient || PhotonNetwork.isMasterClient);
-        bool there = target != PhotonTargets.MasterClient || !PhotonNetwork.isMasterClient;
-        if (there && PhotonNetwork.otherPlayers.Count > 0 || target.ToString().Contains("Buffered"))
+        if (PhotonNetwork.remotePlayers.Count > 0 || target == PhotonTargets.AllBuffered)
         {
             PhotonNetwork.Log("RPC " + name + "." + methodName + "(" + Describe(parameters) + ") sent to " + target);
         }
-        if (here) Receive(methodName, parameters, PhotonNetwork.player);
+        if (target != PhotonTargets.Others) Receive(methodName, parameters, PhotonNetwork.player);
     }
 
     public void RPC(string methodName, PhotonPlayer targetPlayer, params object[] parameters)
     {
-        if (targetPlayer != null && targetPlayer.isLocal) Receive(methodName, parameters, PhotonNetwork.player);
+        if (targetPlayer == PhotonNetwork.player) Receive(methodName, parameters, PhotonNetwork.player);
         else PhotonNetwork.Log("RPC " + name + "." + methodName + "(" + Describe(parameters) + ") sent to " + targetPlayer);
     }
 
@@ -168,7 +165,7 @@ public class PhotonView : Behaviour
 
 public class NetworkingPeer
 {
-    public CloudRegionCode CloudRegion { get; internal set; } = CloudRegionCode.none;
+    public CloudRegionCode CloudRegion { get; internal set; }
 
     public void Disconnect() => PhotonNetwork.Disconnect();
 
@@ -181,19 +178,20 @@ public class NetworkingPeer
 
 public static class PhotonHandler
 {
-    const string PreferenceKey = "PUNCloudBestRegion";
+    const string PreferenceKey = "region";
 
-    public static CloudRegionCode BestRegionCodeInPreferences
+    /// <summary>Null until a region is saved.</summary>
+    public static CloudRegionCode? BestRegionCodeInPreferences
     {
-        get => Enum.TryParse(PlayerPrefs.GetString(PreferenceKey, "none"), out CloudRegionCode code) ? code : CloudRegionCode.none;
-        set => PlayerPrefs.SetString(PreferenceKey, value.ToString());
+        get => Enum.TryParse(PlayerPrefs.GetString(PreferenceKey), out CloudRegionCode code) ? code : (CloudRegionCode?)null;
+        internal set => PlayerPrefs.SetString(PreferenceKey, value.ToString());
     }
 }
 
 public static class PhotonNetwork
 {
     static readonly Queue<(string, object)> callbacks = new Queue<(string, object)>();
-    internal static readonly List<PhotonPlayer> otherPlayers = new List<PhotonPlayer>();
+    internal static readonly List<PhotonPlayer> remotePlayers = new List<PhotonPlayer>();
     static int nextPlayerId, nextViewId;
     static bool inRoom;
 
@@ -203,10 +201,10 @@ public static class PhotonNetwork
     public static bool connectedAndReady => connected;
     public static bool isMasterClient { get; private set; }
     public static double time => Time.time;
-    public static int countOfPlayers => connected ? 1 + otherPlayers.Count : 0;
+    public static int countOfPlayers => connected ? 1 + remotePlayers.Count : 0;
     public static int countOfRooms => inRoom ? 1 : 0;
 
-    public static PhotonPlayer[] playerList => inRoom ? new[] { player }.Concat(otherPlayers).ToArray() : new[] { player };
+    public static PhotonPlayer[] playerList => inRoom ? new[] { player }.Concat(remotePlayers).ToArray() : new[] { player };
 
     public static string playerName
     {
@@ -223,7 +221,7 @@ public static class PhotonNetwork
     static void Reset()
     {
         callbacks.Clear();
-        otherPlayers.Clear();
+        remotePlayers.Clear();
         connected = inRoom = isMasterClient = false;
         networkingPeer = new NetworkingPeer();
         player = new PhotonPlayer(0, "");
@@ -246,8 +244,7 @@ public static class PhotonNetwork
     /// <summary>Connects in the region saved by OverrideBestCloudServer, Europe when none is saved.</summary>
     public static bool ConnectToBestCloudServer(string gameVersion)
     {
-        CloudRegionCode saved = PhotonHandler.BestRegionCodeInPreferences;
-        networkingPeer.CloudRegion = saved == CloudRegionCode.none ? CloudRegionCode.eu : saved;
+        networkingPeer.CloudRegion = PhotonHandler.BestRegionCodeInPreferences ?? CloudRegionCode.eu;
         return Connect();
     }
 
@@ -265,7 +262,7 @@ public static class PhotonNetwork
     {
         if (!connected) return;
         connected = inRoom = isMasterClient = false;
-        otherPlayers.Clear();
+        remotePlayers.Clear();
         Log("disconnected");
         Callback("OnDisconnectedFromPhoton");
     }
@@ -335,7 +332,7 @@ public static class PhotonNetwork
     public static PhotonPlayer AddRemotePlayer(string name)
     {
         PhotonPlayer joined = new PhotonPlayer(nextPlayerId++, name);
-        otherPlayers.Add(joined);
+        remotePlayers.Add(joined);
         Log(joined + " joined the room");
         Callback("OnPhotonPlayerConnected", joined);
         return joined;

@@ -59,7 +59,6 @@ namespace GooglePlayGames
         public void ShowLeaderboardUI(string leaderboardId, LeaderboardTimeSpan span, Action<UIStatus> callback)
         {
             Runtime.Print("[play games] leaderboard " + leaderboardId + " (" + span + ") shown");
-            callback?.Invoke(UIStatus.Valid);
         }
 
         class LocalUser : ILocalUser
@@ -79,8 +78,8 @@ namespace GooglePlayGames
 
 namespace GooglePlayGames.BasicApi
 {
-    public enum LeaderboardTimeSpan { Daily = 1, Weekly = 2, AllTime = 3 }
-    public enum UIStatus { Valid = 1, NotAuthorized = -3 }
+    public enum LeaderboardTimeSpan { Daily }
+    public enum UIStatus { }
 }
 
 // Namespaces the game names in using lines; nothing of them is called.
