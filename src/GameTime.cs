@@ -17,6 +17,9 @@ public class GameTime : Photon.MonoBehaviour {
 	
 	void OnEnable()
 	{
+		playerMove.GetComponent<PlayerScript>().PlayerResetMethod();
+		globalReset = true;
+		PREROUND = true;
 	}
 	
 	void OnApplicationPause(bool pauseStatus)
@@ -32,9 +35,6 @@ public class GameTime : Photon.MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		playerMove.GetComponent<PlayerScript>().PlayerResetMethod();
-		globalReset = true;
-		PREROUND = true;
 		if(globalReset)
 		{
 			globalReset = false;
@@ -73,6 +73,7 @@ public class GameTime : Photon.MonoBehaviour {
 			{
 			if(Score.SCORE1 < Score.SCORE2)
 			{
+				GameMaster.heroExp[GameMaster.heroChosen] += 3;
 				GameMaster.GODEXP += 3;
 				GameMaster.GODGOLD+= 3;
 				GameMaster.itemsBought3[1] = true;
@@ -85,6 +86,7 @@ public class GameTime : Photon.MonoBehaviour {
 			}
 			else if(Score.SCORE1 == Score.SCORE2)
 			{
+				GameMaster.heroExp[GameMaster.heroChosen] += 2;
 				GameMaster.GODEXP += 2;
 				GameMaster.GODGOLD+= 2;
 				GooglePlayGames.PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_bloodstained, 1, (bool success) => {
@@ -92,6 +94,7 @@ public class GameTime : Photon.MonoBehaviour {
 			}
 			else
 			{
+				GameMaster.heroExp[GameMaster.heroChosen] += 1;
 				GameMaster.GODEXP += 1;
 				GameMaster.GODGOLD+= 1;
 			}}

@@ -69,9 +69,11 @@ public class HeroStats : MonoBehaviour
                             GetComponent<Text>().text = (GameMaster.heroLevel[1]).ToString();
                             break;
                         case 100:
-                            // Hero 1 never switches to "MAX LEVEL". At level 10 it shows exp
-                            // against 999999.
                             GetComponent<Text>().text = GameMaster.heroExp[1].ToString() + "/" + exp[GameMaster.heroLevel[1]].ToString() + " exp";
+                            if (GameMaster.heroLevel[1] > 9)
+                            {
+                                GetComponent<Text>().text = "MAX LEVEL";
+                            }
                             break;
                     }
                     break;

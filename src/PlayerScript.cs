@@ -463,7 +463,9 @@ public class PlayerScript : Photon.MonoBehaviour {
 		buffDuration = new float[2];
 		buffDuration [0] = 5;
 		buffDuration [1] = 5;
-		OtherHeroes = new GameObject[11];
+		if (OtherHeroes == null) {
+			OtherHeroes = new GameObject[11];
+		}
 		NameTag.GetComponent<Text> ().text = GetComponent<PhotonView> ().owner.name;
 		spriteRenderer = GetComponent<Renderer> () as SpriteRenderer;
 
@@ -1665,7 +1667,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 	}
 		
 	public void ForceThrow(Vector2 where){
-		Vector3 difference = new Vector3 (MoveTowards.x, MoveTowards.y, 0) - transform.position;
+		Vector3 difference = new Vector3 (where.x, where.y, 0) - transform.position;
 		
 		float rotationZ = Mathf.Atan2 (difference.y, difference.x) * 57.29578f;
 
@@ -1713,7 +1715,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 			oldGAMEON = GAMEON;
 			if(GAMEON){
 
-				}else{
+				}else if(ISMINE){
 				PlayerResetMethod();
 			}
 		}
@@ -2042,7 +2044,8 @@ public class PlayerScript : Photon.MonoBehaviour {
 						
 						if(health > FullHealth){
 							health = FullHealth;
-						}else{
+						}
+						if(oldhealth != health){
 							photonView.RPC("ChangeHealth", PhotonTargets.All, health);
 						}
 					oldhealth = health;
@@ -2117,6 +2120,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 		checkem = _teamID;
 		
 
+		if(ISMINE){
 		if(abilitySelected == 7 || abilitySelected == 9 || abilitySelected == 11 || abilitySelected == 15 ){
 						switch (abilitySelected) {
 						case 1: //position 1
@@ -2133,6 +2137,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 
 
 
+						case 9:
 						case 7:
 							photonView.RPC("Ability1On", PhotonTargets.All);	
 							Mana -= 10;
@@ -2239,6 +2244,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 				abilitySelected = -1;
 				disableGlow = true;
 			}
+		}
 
 
 
@@ -2501,7 +2507,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 
 						if (attackCooldownTimer > attackCooldown) {
 
-							attackCooldownTimer -= 1;
+							attackCooldownTimer -= attackCooldown;
 							
 							if(ISMINE){
 								TargetObject.GetComponent<PlayerScript>().photonView.RPC ("Damage", TargetObject.GetComponent<PlayerScript>().photonView.owner, 5, teamID);

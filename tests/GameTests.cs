@@ -64,6 +64,9 @@ namespace Arena.Tests
             Assert.Equal(100, hero.health);
             s.Run("frames 50", "rpc Hero1(Clone) Damage 30 1003");
             Assert.Equal(70, hero.health);
+            hero.attackCooldown = 2;
+            said = s.Run("frames 100");
+            Assert.InRange(said.Split("Bob.Damage").Length - 1, 4, 5);
         }
 
         [Fact]
@@ -89,6 +92,17 @@ namespace Arena.Tests
             PlayerScript.SILENCED = true;
             Assert.Contains("[sound] sound14", s.Run("frames 30", "click Ability2Item", "frames 1"));
             Assert.Equal("Silenced!", ErrorMessage.EMessage);
+        }
+
+        [Fact]
+        public void G4_ANoTargetAbilityIsCastOnlyByTheLocalHero()
+        {
+            using Session s = new Session();
+            s.Play(4);
+            s.Run("frames 50", "join Bob 1 1003 3 40", "frames 1", "rpc Hero4(Clone) Damage 200 1003", "frames 2");
+            string said = s.Run("click Ability1Item", "frames 1");
+            Assert.DoesNotContain("Bob.Ability1On", said);
+            Assert.True(s.Get<PlayerScript>("Bob").AbilityNew1.GetComponent<AbilityEnable>().idle);
         }
 
         [Theory]
@@ -316,9 +330,11 @@ namespace Arena.Tests
         {
             using Session s = new Session();
             PlayerScript hero = s.Play();
+            s.Run("join Bob 3 1003 3 30", "frames 1");
             Score.SCORE2 = 3;
-            s.Run("enable GameTime", "frames 1", "disable GameTime", "frames 1");
+            s.Run("enable GameTime", "frames 3", "disable GameTime", "frames 1");
             Assert.Equal(3, PlayerPrefs.GetInt("GodExp"));
+            Assert.Equal(3, PlayerPrefs.GetInt("heroExp1"));
             Assert.Equal(0, Score.SCORE2);
             Assert.True(GameMaster.itemsBought3[71]);
             s.Run("frames 50");
@@ -327,6 +343,8 @@ namespace Arena.Tests
             PlayerScript.GAMEON = false;
             s.Run("frames 1");
             Assert.Equal(100, GameMaster.GOLD);
+            Assert.Equal(50, PlayerScript.Mana);
+            Assert.Equal(new Vector3(3, 30, 0), s.Find("Bob").transform.position);
             s.Run("frames 51");
             Assert.True(PlayerScript.GAMEON);
         }
