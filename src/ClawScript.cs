@@ -52,9 +52,8 @@ public class ClawScript : Photon.MonoBehaviour
     {
         this.spriteRenderer.enabled = true;
         this.flyingout = true;
-        // Target is treated as a direction vector, not a point; 57.29578 converts radians to
-        // degrees.
-        float z = Mathf.Atan2(this.Target.y, this.Target.x) * 57.29578f;
+        // Target is treated as a direction vector, not a point.
+        float z = Mathf.Atan2(this.Target.y, this.Target.x) * Mathf.Rad2Deg;
         base.transform.rotation = Quaternion.AngleAxis(z, Vector3.forward);
         this.timer = 0f;
         this.waitTimer = 0f;

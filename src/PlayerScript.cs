@@ -1669,7 +1669,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 	public void ForceThrow(Vector2 where){
 		Vector3 difference = new Vector3 (where.x, where.y, 0) - transform.position;
 		
-		float rotationZ = Mathf.Atan2 (difference.y, difference.x) * 57.29578f;
+		float rotationZ = Mathf.Atan2 (difference.y, difference.x) * Mathf.Rad2Deg;
 
 		transform.rotation = Quaternion.AngleAxis (rotationZ + 90, Vector3.forward);
 
@@ -1687,7 +1687,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 
 	public void SetWalk(){
 			Vector3 difference = new Vector3 (MoveTowards.x, MoveTowards.y, 0) - transform.position;
-		 	float rotationZ = Mathf.Atan2 (difference.y, difference.x) * 57.29578f;
+		 	float rotationZ = Mathf.Atan2 (difference.y, difference.x) * Mathf.Rad2Deg;
 			walkRotation = Quaternion.AngleAxis (rotationZ + 90, Vector3.forward);
 			Walking = true;
 			Standing = false;
@@ -2643,7 +2643,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 						case 1: //position 1
 				Target1 = new Vector3 (pos.x, pos.y, 0) - transform.position;
 				
-				angle = Mathf.Atan2 (Target1.y, Target1.x) * 57.29578f;
+				angle = Mathf.Atan2 (Target1.y, Target1.x) * Mathf.Rad2Deg;
 				
 				transform.rotation = Quaternion.AngleAxis (angle + 90, Vector3.forward);
 				
@@ -2656,7 +2656,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 						
 				Target1 = new Vector3 (pos.x, pos.y, 0) - transform.position;
 				
-				angle = Mathf.Atan2 (Target1.y, Target1.x) * 57.29578f;
+				angle = Mathf.Atan2 (Target1.y, Target1.x) * Mathf.Rad2Deg;
 				
 				transform.rotation = Quaternion.AngleAxis (angle + 90, Vector3.forward);
 				
@@ -2682,7 +2682,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 					
 					waitAmount = 1f;
 					fullAmount = waitAmount;
-					angle3 = Mathf.Atan2 (tar.y, tar.x) * 57.29578f;
+					angle3 = Mathf.Atan2 (tar.y, tar.x) * Mathf.Rad2Deg;
 					Quaternion rotswitch = Quaternion.AngleAxis (angle3 + 90, Vector3.forward);
 					transform.rotation = rotswitch;
 					rot = rotswitch;
@@ -2702,7 +2702,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 
 				case 9:
 					
-					angle3 = Mathf.Atan2 (tar.y, tar.x) * 57.29578f;
+					angle3 = Mathf.Atan2 (tar.y, tar.x) * Mathf.Rad2Deg;
 					Quaternion rotskin = Quaternion.AngleAxis (angle3 + 90, Vector3.forward);
 					transform.rotation = rotskin;
 					rot = rotskin;
@@ -2722,7 +2722,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 						case 2:
 				Target1 = new Vector3 (tar.x, tar.y, 0) - transform.position;
 				
-				angle = Mathf.Atan2 (Target1.y, Target1.x) * 57.29578f;
+				angle = Mathf.Atan2 (Target1.y, Target1.x) * Mathf.Rad2Deg;
 				
 				Quaternion rotation = Quaternion.AngleAxis (angle + 90, Vector3.forward);
 				transform.rotation = rotation;
@@ -2737,7 +2737,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 								break;
 
 						case 9:
-					angle3 = Mathf.Atan2 (tar.y, tar.x) * 57.29578f;
+					angle3 = Mathf.Atan2 (tar.y, tar.x) * Mathf.Rad2Deg;
 					Quaternion rotation2 = Quaternion.AngleAxis (angle3 + 90, Vector3.forward);
 					transform.rotation = rotation2;
 					rot = rotation2;
