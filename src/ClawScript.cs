@@ -73,7 +73,7 @@ public class ClawScript : Photon.MonoBehaviour
             base.GetComponentInChildren<NewChain>().ChainOFF();
         }
         this.waitTimer += Time.deltaTime;
-        this.pinging = (float)this.Pingerino;
+        this.pinging = this.Pingerino;
         // Pingerino is taken as a delay in milliseconds: at 120 the claw timer starts after 0.12
         // seconds.
         if (this.waitTimer > this.pinging / 1000f)

@@ -10,7 +10,6 @@ public class ManaBar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Full mana gives an x scale of 3.77 and empty mana gives 0; y and z stay at 1.
-		int num = 0;
-		this.transform.localScale = new Vector3(PlayerScript.Mana / (PlayerScript.FullMana + num) * 3.77f, 1f, 1f);
+		this.transform.localScale = new Vector3(PlayerScript.Mana / PlayerScript.FullMana * 3.77f, 1f, 1f);
 	}
 }

@@ -595,7 +595,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 						}else{
 						SDeaths = deaths.ToString ();
 						}
-						total = SKills + string.Empty + SDeaths;
+						total = SKills + SDeaths;
 
 						
 						short sendKDA = short.Parse (total);

@@ -18,15 +18,12 @@ public class TPScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float x = transform.localScale.x;
-        float y = transform.localScale.y;
-
         // Nothing stops the shrink at zero: from 7 it reaches 0 after about 3.9 s and then goes
         // negative.
-        float newx = x -= Time.deltaTime * 1.8f;
-        float newy = y -= Time.deltaTime * 1.8f;
+        float x = transform.localScale.x - Time.deltaTime * 1.8f;
+        float y = transform.localScale.y - Time.deltaTime * 1.8f;
 
-        transform.localScale = new Vector3(newx, newy, 1);
+        transform.localScale = new Vector3(x, y, 1);
     }
 
 }
