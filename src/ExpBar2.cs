@@ -3,7 +3,7 @@ using UnityEngine;
 public class ExpBar2 : MonoBehaviour {
 
 	// Use this for initialization
-	private int oldHero;
+	private int oldExp;
 	/// <summary>
 	/// Experience needed per account level. The last entry caps level 10, so GODLEVEL must stay
 	/// between 0 and 10.
@@ -15,10 +15,9 @@ public class ExpBar2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// oldHero here tracks the last GODEXP value, so the bar redraws only when experience
-		// changes.
-		if (oldHero != GameMaster.GODEXP) {
-			oldHero = GameMaster.GODEXP;
+		// Redrawn only when experience changes.
+		if (oldExp != GameMaster.GODEXP) {
+			oldExp = GameMaster.GODEXP;
 			transform.localScale = new Vector3 (GameMaster.GODEXP / (float)exp[GameMaster.GODLEVEL] / 1.96f, 1, 1);
 		}
 

@@ -141,7 +141,7 @@ public class GameMaster : MonoBehaviour {
 	public void LogScreen (string text) {
 		Debug.Log (text);
 		if (TesterHelper == 1) {
-			MenuScript.oldtesting = text;
+			MenuScript.testerText = text;
 			ErrorMessage.buggingText = text;
 		}
 	}

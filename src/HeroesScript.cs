@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class HeroesScript : MonoBehaviour
 {
-    float alot;
+    float timer;
     int howmany;
     public GameObject[] Hero;
 
@@ -18,11 +18,11 @@ public class HeroesScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        alot += Time.deltaTime;
-        if (alot > 1f)
+        timer += Time.deltaTime;
+        if (timer > 1f)
         {
             // Leftover time is dropped, so checks run roughly once a second.
-            alot = 0;
+            timer = 0;
             // Rescans only when the child count changes; swapping children without changing the
             // count is not picked up.
             if (transform.childCount != howmany)

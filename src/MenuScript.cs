@@ -20,12 +20,12 @@ public class MenuScript : Photon.MonoBehaviour
 		if (this.counting > 3f)
 		{
 			this.counting = 0f;
-			// oldtesting is written only when it changes, though the connection text below can
+			// testerText is written only when it changes, though the connection text below can
 			// replace it in the same pass.
-			if (MenuScript.oldtesting != this.oldoldold)
+			if (MenuScript.testerText != this.oldTesterText)
 			{
-				this.oldoldold = MenuScript.oldtesting;
-				this.texting.text = this.oldoldold;
+				this.oldTesterText = MenuScript.testerText;
+				this.texting.text = this.oldTesterText;
 			}
 			if (PhotonNetwork.connectedAndReady)
 			{
@@ -51,9 +51,9 @@ public class MenuScript : Photon.MonoBehaviour
 
 	private float counting;
 
-	public static string oldtesting;
+	public static string testerText;
 
-	private string oldoldold;
+	private string oldTesterText;
 
 	public Text texting;
 }

@@ -119,7 +119,7 @@ public class PlayerScript : Photon.MonoBehaviour {
 
 	public Vector2 MoveTowards;
 
-	private Transform camcam;
+	private Transform cameraTransform;
 
 	public GameObject NameTag;
 
@@ -304,8 +304,8 @@ public class PlayerScript : Photon.MonoBehaviour {
 	}
 
 	[PunRPC]
-	public void Level(short evel, short cos1, short cos2, short cos3){
-		myLevel = evel;
+	public void Level(short level, short cos1, short cos2, short cos3){
+		myLevel = level;
 		CosmeticItem1 = cos1;
 		CosmeticItem2 = cos2;
 		CosmeticItem3 = cos3;
@@ -404,12 +404,12 @@ public class PlayerScript : Photon.MonoBehaviour {
 
 
 						if(whichKiller == MYID){
-							GameObject go2222;
-							go2222 = (GameObject)Instantiate(Resources.Load("Elimination"));
-							go2222.transform.parent = GameObject.Find("Canvas900").transform;
-							go2222.transform.position = go2222.transform.parent.transform.position;
-							go2222.GetComponent<Animation>().Play("eliminationText");
-							go2222.GetComponent<Text>().text = "You Eliminated " + gameObject.GetComponent<PhotonView>().owner.name;
+							GameObject elimination;
+							elimination = (GameObject)Instantiate(Resources.Load("Elimination"));
+							elimination.transform.parent = GameObject.Find("Canvas900").transform;
+							elimination.transform.position = elimination.transform.parent.transform.position;
+							elimination.GetComponent<Animation>().Play("eliminationText");
+							elimination.GetComponent<Text>().text = "You Eliminated " + gameObject.GetComponent<PhotonView>().owner.name;
 								
 								GameMaster.GOLD += 100;
 
@@ -502,11 +502,11 @@ public class PlayerScript : Photon.MonoBehaviour {
 				passiveItems[i] = false;
 				oldPassiveItems[i] = false;
 			}
-				camcam = GameObject.Find("MainCamera").transform;
+				cameraTransform = GameObject.Find("MainCamera").transform;
 
 				if(teamID <= 1000) {
 
-			camcam.transform.Rotate(0,0,180);
+			cameraTransform.transform.Rotate(0,0,180);
 
 
 									}else{
@@ -2254,22 +2254,22 @@ public class PlayerScript : Photon.MonoBehaviour {
 				Vector3 velocity = Vector3.zero;
 				//CameraControls
 				if(ISMINE){
-						if(camcam ==null){
-								camcam = GameObject.Find ("MainCamera").transform;
+						if(cameraTransform ==null){
+								cameraTransform = GameObject.Find ("MainCamera").transform;
 						}
 
 							if(GameMaster.GAMEQUALITY == 0){
 								if(teamID <= 1000){
-									camcam.transform.position =Vector3.SmoothDamp(camcam.transform.position, new Vector3(transform.position.x,transform.position.y - 2f,-10), ref velocity, Time.deltaTime * 5 );
+									cameraTransform.transform.position =Vector3.SmoothDamp(cameraTransform.transform.position, new Vector3(transform.position.x,transform.position.y - 2f,-10), ref velocity, Time.deltaTime * 5 );
 								}else{
-									 	camcam.transform.position = Vector3.SmoothDamp(camcam.transform.position, new Vector3(transform.position.x,transform.position.y + 2f,-10), ref velocity, Time.deltaTime * 5 );
+									 	cameraTransform.transform.position = Vector3.SmoothDamp(cameraTransform.transform.position, new Vector3(transform.position.x,transform.position.y + 2f,-10), ref velocity, Time.deltaTime * 5 );
 								}
 							}else{
 								if(teamID <= 1000){
-									camcam.transform.position = new Vector3(transform.position.x,transform.position.y - 2f,-10);
+									cameraTransform.transform.position = new Vector3(transform.position.x,transform.position.y - 2f,-10);
 								}else{
 									
-									camcam.transform.position = new Vector3(transform.position.x,transform.position.y + 2f,-10);
+									cameraTransform.transform.position = new Vector3(transform.position.x,transform.position.y + 2f,-10);
 								}
 							}
 

@@ -241,7 +241,7 @@ namespace Arena.Tests
             GameMaster.instance.LogScreen("loud");
             s.Run("frames 1");
             Assert.Equal("loud", s.Text("TesterLog"));
-            Assert.Equal("loud", MenuScript.oldtesting);
+            Assert.Equal("loud", MenuScript.testerText);
         }
     }
 }
