@@ -44,10 +44,10 @@ public class HeroStats : MonoBehaviour
                             break;
                         case 3:
                             // Float division gives tenths per level: level 7 shows 10.7.
-                            GetComponent<Text>().text = ((10f) + ((float)GameMaster.heroLevel[1]/10f)).ToString();
+                            GetComponent<Text>().text = ((10f) + (GameMaster.heroLevel[1]/10f)).ToString();
                             break;
                         case 4:
-                            GetComponent<Text>().text = ((50f) + ((float)GameMaster.heroLevel[1]/10f)).ToString();
+                            GetComponent<Text>().text = ((50f) + (GameMaster.heroLevel[1]/10f)).ToString();
                             break;
                         case 5:
                             // Level 3 gives 100 + 30 = 130.
@@ -91,21 +91,21 @@ public class HeroStats : MonoBehaviour
                             GetComponent<Text>().text = (15 + GameMaster.heroLevel[2]).ToString();
                             break;
                         case 4:
-                            GetComponent<Text>().text = ((40f) + ((float)GameMaster.heroLevel[2] / 10f)).ToString();
+                            GetComponent<Text>().text = ((40f) + (GameMaster.heroLevel[2] / 10f)).ToString();
                             break;
                         case 5:
                             GetComponent<Text>().text = (100 + (GameMaster.heroLevel[2] * 10)).ToString();
                             break;
                         case 6:
                             // A hundredth per level: level 5 gives 2.05.
-                            GetComponent<Text>().text = (2f + ((float)GameMaster.heroLevel[2] / 100f)).ToString();
+                            GetComponent<Text>().text = (2f + (GameMaster.heroLevel[2] / 100f)).ToString();
                             break;
                         case 7:
-                            GetComponent<Text>().text = (0.5f + ((float)GameMaster.heroLevel[2] / 100f)).ToString();
+                            GetComponent<Text>().text = (0.5f + (GameMaster.heroLevel[2] / 100f)).ToString();
                             break;
                         case 8:
                             // 1.25 is a double, so the sum is formatted as a double, not a float.
-                            GetComponent<Text>().text = (1.25 + ((float)GameMaster.heroLevel[2] / 100f)).ToString();
+                            GetComponent<Text>().text = (1.25 + (GameMaster.heroLevel[2] / 100f)).ToString();
                             break;
                         case 9:
                             GetComponent<Text>().text = "100";
@@ -140,7 +140,7 @@ public class HeroStats : MonoBehaviour
                             GetComponent<Text>().text = (15 + GameMaster.heroLevel[oldHero]).ToString();
                             break;
                         case 4:
-                            GetComponent<Text>().text = ((55f) + ((float)GameMaster.heroLevel[oldHero] / 10f)).ToString();
+                            GetComponent<Text>().text = ((55f) + (GameMaster.heroLevel[oldHero] / 10f)).ToString();
                             break;
                         case 5:
                             GetComponent<Text>().text = (100 + (GameMaster.heroLevel[oldHero] * 10)).ToString();
@@ -183,7 +183,7 @@ public class HeroStats : MonoBehaviour
                             GetComponent<Text>().text = (15 + GameMaster.heroLevel[oldHero]).ToString();
                             break;
                         case 4:
-                            GetComponent<Text>().text = ((55f) + ((float)GameMaster.heroLevel[oldHero] / 10f)).ToString();
+                            GetComponent<Text>().text = ((55f) + (GameMaster.heroLevel[oldHero] / 10f)).ToString();
                             break;
                         case 5:
                             GetComponent<Text>().text = (100 + (GameMaster.heroLevel[oldHero] * 10)).ToString();
@@ -227,7 +227,7 @@ public class HeroStats : MonoBehaviour
                             GetComponent<Text>().text = (15 + GameMaster.heroLevel[oldHero]).ToString();
                             break;
                         case 4:
-                            GetComponent<Text>().text = ((55f) + ((float)GameMaster.heroLevel[oldHero] / 10f)).ToString();
+                            GetComponent<Text>().text = ((55f) + (GameMaster.heroLevel[oldHero] / 10f)).ToString();
                             break;
                         case 5:
                             GetComponent<Text>().text = (100 + (GameMaster.heroLevel[oldHero] * 10)).ToString();
@@ -270,7 +270,7 @@ public class HeroStats : MonoBehaviour
                             GetComponent<Text>().text = (15 + GameMaster.heroLevel[oldHero]).ToString();
                             break;
                         case 4:
-                            GetComponent<Text>().text = ((55f) + ((float)GameMaster.heroLevel[oldHero] / 10f)).ToString();
+                            GetComponent<Text>().text = ((55f) + (GameMaster.heroLevel[oldHero] / 10f)).ToString();
                             break;
                         case 5:
                             GetComponent<Text>().text = (100 + (GameMaster.heroLevel[oldHero] * 10)).ToString();
@@ -313,7 +313,7 @@ public class HeroStats : MonoBehaviour
                             GetComponent<Text>().text = (15 + GameMaster.heroLevel[oldHero]).ToString();
                             break;
                         case 4:
-                            GetComponent<Text>().text = ((55f) + ((float)GameMaster.heroLevel[oldHero] / 10f)).ToString();
+                            GetComponent<Text>().text = ((55f) + (GameMaster.heroLevel[oldHero] / 10f)).ToString();
                             break;
                         case 5:
                             GetComponent<Text>().text = (100 + (GameMaster.heroLevel[oldHero] * 10)).ToString();
@@ -356,7 +356,7 @@ public class HeroStats : MonoBehaviour
                             GetComponent<Text>().text = (15 + GameMaster.heroLevel[oldHero]).ToString();
                             break;
                         case 4:
-                            GetComponent<Text>().text = ((55f) + ((float)GameMaster.heroLevel[oldHero] / 10f)).ToString();
+                            GetComponent<Text>().text = ((55f) + (GameMaster.heroLevel[oldHero] / 10f)).ToString();
                             break;
                         case 5:
                             GetComponent<Text>().text = (100 + (GameMaster.heroLevel[oldHero] * 10)).ToString();
